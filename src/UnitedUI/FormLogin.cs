@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace UnitedUI
+{
+    partial class FormLogin : Form
+    {
+        public FormLogin()
+        {
+            InitializeComponent();
+        }
+    }
+}
