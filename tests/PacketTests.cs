@@ -96,6 +96,14 @@ public class PacketTests
     }
 
     [Fact]
+    public void UnknownHeaderIsNoPacket()
+    {
+        Packet pk = new Packet("$ZZ12#");
+        Assert.Equal(Packet.Kinds.PK_NONE, pk.Kind);
+        Assert.False(pk.IsPacket);
+    }
+
+    [Fact]
     public void SpeedsAreHex()
     {
         Assert.True(new Packet("$HD0190#").IsPacket);
@@ -115,6 +123,13 @@ public class ReceiveThreadTests
         Assert.Equal("34", Define.ChipId);
         Assert.Null(Jig.Feed("$RC", "56#"));
         Assert.Equal("56", Define.ChipId);
+    }
+
+    [Fact]
+    public void TextWithoutStartIsDropped()
+    {
+        Assert.Null(Jig.Feed("xx#", "$RC12#"));
+        Assert.Equal("12", Define.ChipId);
     }
 
     [Fact]

@@ -312,12 +312,11 @@ namespace UnitedUI
                 {
                     int sidx = m_sRData.IndexOf('$');
 
-                    // Drops any text before the first '$'. If there is no '$' at all, sidx stays
-                    // -1, and the Substring below still cuts up to the '#'.
+                    // Drops any text before the first '$'. If there is no '$' at all, the text is
+                    // still cut up to the '#' and handled as a bad packet.
                     if (sidx > 0)
                     {
                         m_sRData = m_sRData.Substring(sidx);
-                        sidx = 0;
                     }
 
                     int eidx = m_sRData.IndexOf('#');
@@ -329,12 +328,12 @@ namespace UnitedUI
                         break;
                     }
 
-                    string recv = m_sRData.Substring(sidx, eidx + 1);
+                    string recv = m_sRData.Substring(0, eidx + 1);
                     int lidx = recv.LastIndexOf('$');
 
                     // If several '$' come before one '#', only the text from the last '$' is kept,
                     // and the earlier broken starts are thrown away.
-                    if (lidx != 0)
+                    if (lidx > 0)
                     {
                         recv = recv.Substring(lidx);
                     }

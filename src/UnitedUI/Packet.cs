@@ -91,7 +91,7 @@ namespace UnitedUI
             m_sFWVer = m_sMakeDate = m_sFWTargetIC = "";
         }
 
-        public Packet(string recvdata)
+        public Packet(string recvdata) : this()
         {
             RecvSet(recvdata);
         }
@@ -103,9 +103,13 @@ namespace UnitedUI
 
         public virtual void RecvSet(string recvdata)
         {
-            // A frame is '@', a two-character header, the data, then one closing character. It
-            // needs at least 4 characters, or Substring throws here, outside the catch in _set_pk.
+            // A frame is '@', a two-character header, the data, then one closing character. Text
+            // shorter than 4 characters is no frame and leaves the packet invalid.
             m_sRecv = recvdata;
+            if (m_sRecv.Length < 4)
+            {
+                return;
+            }
             m_sHead = m_sRecv.Substring(1, 2);
             // Kind must be set before _set_pk runs, because _set_pk switches on it.
             _set_pkkind();
