@@ -4,18 +4,31 @@ using Xunit;
 
 public class DataTests
 {
-    [Fact]
-    public void NonAdminRegisterRules()
+    static bool[] BitEnabled(string addr)
     {
-        Define.LoginId = Define.LoginIds.Work;
-        RegisterController rc = new RegisterController();
-        Assert.Equal(31, rc.TotalRegCnt);
-        foreach (ADLib.SingleRegister r in rc.Registers)
+        foreach (ADLib.SingleRegister r in Define.RegControl.Registers)
         {
-            if (r.Address == "03") Assert.Equal(new[] { false, false, false, false, true, true, true, true }, r.BitEnabled);
-            if (r.Address == "29") Assert.Equal(new bool[8], r.BitEnabled);
-            if (r.Address == "24") Assert.All(r.BitEnabled, Assert.True);
+            if (r.Address == addr) return r.BitEnabled;
         }
+        return null;
+    }
+
+    [Fact]
+    public void LoginAppliesRegisterRules()
+    {
+        // Define.RegControl is built at the first use of Define, before any login; FormLogin's
+        // OK then sets the login and rebuilds the table.
+        Assert.Equal(new bool[8], BitEnabled("29"));
+        Define.LoginId = Define.LoginIds.Admin;
+        Define.RegControl.RegistRegisters();
+        Assert.All(BitEnabled("29"), Assert.True);
+
+        Define.LoginId = Define.LoginIds.Work;
+        Define.RegControl.RegistRegisters();
+        Assert.Equal(31, Define.RegControl.TotalRegCnt);
+        Assert.Equal(new bool[8], BitEnabled("29"));
+        Assert.Equal(new[] { false, false, false, false, true, true, true, true }, BitEnabled("03"));
+        Assert.All(BitEnabled("24"), Assert.True);
     }
 
     [Fact]

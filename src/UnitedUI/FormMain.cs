@@ -1,12 +1,142 @@
+using System;
+using System.IO.Ports;
+using System.Threading;
 using System.Windows.Forms;
+using ADLib;
 
 namespace UnitedUI
 {
     partial class FormMain : Form
     {
+        #region Class Var.
+        SerialPort m_spPort;
+        ReceiveThread m_rtRecv;
+        #endregion
+
         public FormMain()
         {
             InitializeComponent();
+            Text = "MellaRio " + Define.T_Version + " [" + Define.LoginId + "]";
+            cbPort.Items.AddRange(SerialPort.GetPortNames());
         }
+
+        #region Serial link
+        private void btnOpen_Click(object sender, EventArgs e)
+        {
+            ClosePort();
+            Define.ComPort = cbPort.Text.Trim();
+            if (Define.ComPort == "")
+            {
+                MessageBox.Show("Enter or pick a port name.", Text);
+                return;
+            }
+            SerialPort sp = new SerialPort(Define.ComPort);
+            try
+            {
+                sp.Open();
+            }
+            catch (Exception ex)
+            {
+                SystemLog.ExceptionLog(ex);
+                MessageBox.Show("Can't open " + Define.ComPort + ": " + ex.Message, Text);
+                return;
+            }
+            m_spPort = sp;
+            m_rtRecv = new ReceiveThread();
+            new Thread(m_rtRecv.DoWork) { IsBackground = true }.Start();
+            tmrSerial.Start();
+            lblStatus.Text = Define.ComPort + " open";
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            ClosePort();
+            lblStatus.Text = "Port closed";
+        }
+
+        private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            ClosePort();
+        }
+
+        void ClosePort()
+        {
+            if (m_spPort == null)
+            {
+                return;
+            }
+            tmrSerial.Stop();
+            m_rtRecv.Stop();
+            m_spPort.Close();
+            m_spPort = null;
+        }
+
+        /// <summary>
+        /// Sends Packet.GetSendPacketString(args) to the jig; the answer comes back through
+        /// ReceiveThread and tmrSerial_Tick.
+        /// </summary>
+        public void Send(params object[] args)
+        {
+            if (m_spPort == null)
+            {
+                lblStatus.Text = "The port is not open";
+                return;
+            }
+            string packet = Packet.GetSendPacketString(args);
+            m_spPort.Write(packet);
+            SystemLog.DBGOUT("[SEND][" + packet + "]");
+        }
+
+        /// <summary>
+        /// Mono never raises SerialPort.DataReceived, so what has arrived is polled here. Mono's
+        /// ReadExisting waits when nothing has arrived, so it is only called when something has.
+        /// </summary>
+        private void tmrSerial_Tick(object sender, EventArgs e)
+        {
+            if (m_spPort.BytesToRead > 0)
+            {
+                Define.RecvDataQue.Enqueue(m_spPort.ReadExisting());
+            }
+            while (Define.RpkQue.Count > 0)
+            {
+                HandlePacket(Define.RpkQue.Dequeue());
+            }
+        }
+
+        void HandlePacket(Packet pk)
+        {
+            switch (pk.Kind)
+            {
+                case Packet.Kinds.HwReadJigFwVer:
+                    Define.GV.JI.Version = pk.FWVersion;
+                    Define.GV.JI.MakeDate = pk.FWMakeDate;
+                    Define.GV.JI.TargetIC = pk.FWTargetIC;
+                    ShowJigInfo();
+                    break;
+                case Packet.Kinds.HwReadJigLibVer:
+                    Define.GV.JI.SetFWLibInfo(pk.JigLibVer);
+                    ShowJigInfo();
+                    break;
+            }
+        }
+        #endregion
+
+        #region Jig identity
+        private void btnFwVer_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.HwReadJigFwVer);
+        }
+
+        private void btnLibVer_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.HwReadJigLibVer);
+        }
+
+        void ShowJigInfo()
+        {
+            Class.Data.JigInfo ji = Define.GV.JI;
+            lblJigInfo.Text = string.Format("FW {0} ({1}) IC {2}  Lib {3} ({4})", ji.Version, ji.MakeDate, ji.TargetIC, ji.LibVersion, ji.LibMakeDate);
+        }
+        #endregion
     }
 }
