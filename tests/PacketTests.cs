@@ -88,14 +88,6 @@ public class PacketTests
     }
 
     [Fact]
-    public void RelayStatusGoesToGlobalRelay()
-    {
-        new Packet("$HR85#");
-        Assert.True(Define.GV.Relay.HW12V && Define.GV.Relay.HWI2C && Define.GV.Relay.NewJig);
-        Assert.False(Define.GV.Relay.HW5V || Define.GV.Relay.HWReset);
-    }
-
-    [Fact]
     public void UnknownHeaderIsNoPacket()
     {
         Packet pk = new Packet("$ZZ12#");

@@ -26,6 +26,19 @@ namespace UnitedUI
             this.btnFwVer = new System.Windows.Forms.Button();
             this.btnLibVer = new System.Windows.Forms.Button();
             this.lblJigInfo = new System.Windows.Forms.Label();
+            this.chk12V = new System.Windows.Forms.CheckBox();
+            this.chk5V = new System.Windows.Forms.CheckBox();
+            this.chkI2C = new System.Windows.Forms.CheckBox();
+            this.chkReset = new System.Windows.Forms.CheckBox();
+            this.chkNewJig = new System.Windows.Forms.CheckBox();
+            this.btnRelayRead = new System.Windows.Forms.Button();
+            this.btnRelaySet = new System.Windows.Forms.Button();
+            this.lblChipId = new System.Windows.Forms.Label();
+            this.tbChipId = new System.Windows.Forms.TextBox();
+            this.btnChipRead = new System.Windows.Forms.Button();
+            this.btnChipWrite = new System.Windows.Forms.Button();
+            this.btnSwReset = new System.Windows.Forms.Button();
+            this.btnBaseInfo = new System.Windows.Forms.Button();
             this.lblStatus = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -93,12 +106,123 @@ namespace UnitedUI
             this.lblJigInfo.TabIndex = 6;
             this.lblJigInfo.Text = "";
             // 
+            // chk12V
+            // 
+            this.chk12V.AutoSize = true;
+            this.chk12V.Location = new System.Drawing.Point(12, 80);
+            this.chk12V.Name = "chk12V";
+            this.chk12V.TabIndex = 7;
+            this.chk12V.Text = "12V";
+            // 
+            // chk5V
+            // 
+            this.chk5V.AutoSize = true;
+            this.chk5V.Location = new System.Drawing.Point(65, 80);
+            this.chk5V.Name = "chk5V";
+            this.chk5V.TabIndex = 8;
+            this.chk5V.Text = "5V";
+            // 
+            // chkI2C
+            // 
+            this.chkI2C.AutoSize = true;
+            this.chkI2C.Location = new System.Drawing.Point(115, 80);
+            this.chkI2C.Name = "chkI2C";
+            this.chkI2C.TabIndex = 9;
+            this.chkI2C.Text = "I2C";
+            // 
+            // chkReset
+            // 
+            this.chkReset.AutoSize = true;
+            this.chkReset.Location = new System.Drawing.Point(170, 80);
+            this.chkReset.Name = "chkReset";
+            this.chkReset.TabIndex = 10;
+            this.chkReset.Text = "Reset";
+            // 
+            // chkNewJig
+            // 
+            this.chkNewJig.AutoSize = true;
+            this.chkNewJig.Location = new System.Drawing.Point(235, 80);
+            this.chkNewJig.Name = "chkNewJig";
+            this.chkNewJig.TabIndex = 11;
+            this.chkNewJig.Text = "New jig";
+            this.chkNewJig.Enabled = false;
+            // 
+            // btnRelayRead
+            // 
+            this.btnRelayRead.Location = new System.Drawing.Point(320, 76);
+            this.btnRelayRead.Name = "btnRelayRead";
+            this.btnRelayRead.Size = new System.Drawing.Size(75, 23);
+            this.btnRelayRead.TabIndex = 12;
+            this.btnRelayRead.Text = "Read";
+            this.btnRelayRead.Click += new System.EventHandler(this.btnRelayRead_Click);
+            // 
+            // btnRelaySet
+            // 
+            this.btnRelaySet.Location = new System.Drawing.Point(400, 76);
+            this.btnRelaySet.Name = "btnRelaySet";
+            this.btnRelaySet.Size = new System.Drawing.Size(75, 23);
+            this.btnRelaySet.TabIndex = 13;
+            this.btnRelaySet.Text = "Set";
+            this.btnRelaySet.Click += new System.EventHandler(this.btnRelaySet_Click);
+            // 
+            // lblChipId
+            // 
+            this.lblChipId.AutoSize = true;
+            this.lblChipId.Location = new System.Drawing.Point(12, 114);
+            this.lblChipId.Name = "lblChipId";
+            this.lblChipId.TabIndex = 14;
+            this.lblChipId.Text = "Chip ID";
+            // 
+            // tbChipId
+            // 
+            this.tbChipId.Location = new System.Drawing.Point(65, 111);
+            this.tbChipId.Name = "tbChipId";
+            this.tbChipId.Size = new System.Drawing.Size(40, 20);
+            this.tbChipId.TabIndex = 15;
+            this.tbChipId.MaxLength = 2;
+            // 
+            // btnChipRead
+            // 
+            this.btnChipRead.Location = new System.Drawing.Point(115, 109);
+            this.btnChipRead.Name = "btnChipRead";
+            this.btnChipRead.Size = new System.Drawing.Size(75, 23);
+            this.btnChipRead.TabIndex = 16;
+            this.btnChipRead.Text = "Read";
+            this.btnChipRead.Click += new System.EventHandler(this.btnChipRead_Click);
+            // 
+            // btnChipWrite
+            // 
+            this.btnChipWrite.Location = new System.Drawing.Point(195, 109);
+            this.btnChipWrite.Name = "btnChipWrite";
+            this.btnChipWrite.Size = new System.Drawing.Size(75, 23);
+            this.btnChipWrite.TabIndex = 17;
+            this.btnChipWrite.Text = "Write";
+            this.btnChipWrite.Click += new System.EventHandler(this.btnChipWrite_Click);
+            // 
+            // btnSwReset
+            // 
+            this.btnSwReset.Location = new System.Drawing.Point(320, 109);
+            this.btnSwReset.Name = "btnSwReset";
+            this.btnSwReset.Size = new System.Drawing.Size(75, 23);
+            this.btnSwReset.TabIndex = 18;
+            this.btnSwReset.Text = "SW reset";
+            this.btnSwReset.Click += new System.EventHandler(this.btnSwReset_Click);
+            // 
+            // btnBaseInfo
+            // 
+            this.btnBaseInfo.Location = new System.Drawing.Point(400, 109);
+            this.btnBaseInfo.Name = "btnBaseInfo";
+            this.btnBaseInfo.Size = new System.Drawing.Size(75, 23);
+            this.btnBaseInfo.TabIndex = 19;
+            this.btnBaseInfo.Text = "Base info";
+            this.btnBaseInfo.Click += new System.EventHandler(this.btnBaseInfo_Click);
+            // 
             // lblStatus
             // 
             this.lblStatus.AutoSize = true;
             this.lblStatus.Location = new System.Drawing.Point(12, 610);
             this.lblStatus.Name = "lblStatus";
-            this.lblStatus.TabIndex = 7;
+            this.lblStatus.TabIndex = 20;
             this.lblStatus.Text = "";
             // 
             // FormMain
@@ -111,6 +235,19 @@ namespace UnitedUI
             this.Controls.Add(this.btnFwVer);
             this.Controls.Add(this.btnLibVer);
             this.Controls.Add(this.lblJigInfo);
+            this.Controls.Add(this.chk12V);
+            this.Controls.Add(this.chk5V);
+            this.Controls.Add(this.chkI2C);
+            this.Controls.Add(this.chkReset);
+            this.Controls.Add(this.chkNewJig);
+            this.Controls.Add(this.btnRelayRead);
+            this.Controls.Add(this.btnRelaySet);
+            this.Controls.Add(this.lblChipId);
+            this.Controls.Add(this.tbChipId);
+            this.Controls.Add(this.btnChipRead);
+            this.Controls.Add(this.btnChipWrite);
+            this.Controls.Add(this.btnSwReset);
+            this.Controls.Add(this.btnBaseInfo);
             this.Controls.Add(this.lblStatus);
             this.Name = "FormMain";
             this.Text = "MellaRio";
@@ -129,6 +266,19 @@ namespace UnitedUI
         private System.Windows.Forms.Button btnFwVer;
         private System.Windows.Forms.Button btnLibVer;
         private System.Windows.Forms.Label lblJigInfo;
+        private System.Windows.Forms.CheckBox chk12V;
+        private System.Windows.Forms.CheckBox chk5V;
+        private System.Windows.Forms.CheckBox chkI2C;
+        private System.Windows.Forms.CheckBox chkReset;
+        private System.Windows.Forms.CheckBox chkNewJig;
+        private System.Windows.Forms.Button btnRelayRead;
+        private System.Windows.Forms.Button btnRelaySet;
+        private System.Windows.Forms.Label lblChipId;
+        private System.Windows.Forms.TextBox tbChipId;
+        private System.Windows.Forms.Button btnChipRead;
+        private System.Windows.Forms.Button btnChipWrite;
+        private System.Windows.Forms.Button btnSwReset;
+        private System.Windows.Forms.Button btnBaseInfo;
         private System.Windows.Forms.Label lblStatus;
     }
 }

@@ -105,6 +105,7 @@ namespace UnitedUI
 
         void HandlePacket(Packet pk)
         {
+            lblStatus.Text = pk.Kind + " answered";
             switch (pk.Kind)
             {
                 case Packet.Kinds.HwReadJigFwVer:
@@ -116,6 +117,16 @@ namespace UnitedUI
                 case Packet.Kinds.HwReadJigLibVer:
                     Define.GV.JI.SetFWLibInfo(pk.JigLibVer);
                     ShowJigInfo();
+                    break;
+                case Packet.Kinds.HwReadRelayStatus:
+                    ShowRelay();
+                    break;
+                case Packet.Kinds.HwSetRelayStatus:
+                    Send(Packet.Kinds.HwReadRelayStatus);
+                    break;
+                case Packet.Kinds.RegReadChipId:
+                case Packet.Kinds.RegWriteChipId:
+                    tbChipId.Text = Define.ChipId;
                     break;
             }
         }
@@ -136,6 +147,53 @@ namespace UnitedUI
         {
             Class.Data.JigInfo ji = Define.GV.JI;
             lblJigInfo.Text = string.Format("FW {0} ({1}) IC {2}  Lib {3} ({4})", ji.Version, ji.MakeDate, ji.TargetIC, ji.LibVersion, ji.LibMakeDate);
+        }
+        #endregion
+
+        #region Relay lines, chip ID, reset and base info
+        private void btnRelayRead_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.HwReadRelayStatus);
+        }
+
+        private void btnRelaySet_Click(object sender, EventArgs e)
+        {
+            Class.Data.JigRelay relay = Define.GV.Relay;
+            relay.HW12V = chk12V.Checked;
+            relay.HW5V = chk5V.Checked;
+            relay.HWI2C = chkI2C.Checked;
+            relay.HWReset = chkReset.Checked;
+            Send(Packet.Kinds.HwSetRelayStatus, relay.GetHWStr());
+        }
+
+        void ShowRelay()
+        {
+            Class.Data.JigRelay relay = Define.GV.Relay;
+            chk12V.Checked = relay.HW12V;
+            chk5V.Checked = relay.HW5V;
+            chkI2C.Checked = relay.HWI2C;
+            chkReset.Checked = relay.HWReset;
+            chkNewJig.Checked = relay.NewJig;
+        }
+
+        private void btnChipRead_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegReadChipId);
+        }
+
+        private void btnChipWrite_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegWriteChipId, tbChipId.Text);
+        }
+
+        private void btnSwReset_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegSwReset);
+        }
+
+        private void btnBaseInfo_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegReadBaseInfo);
         }
         #endregion
     }
