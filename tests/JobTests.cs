@@ -1,3 +1,4 @@
+using System.Linq;
 using Class.Data;
 using UnitedUI;
 using Xunit;
@@ -30,5 +31,46 @@ public class JobTests
         Assert.Null(Jig.Feed("$RH3A#"));
         Assert.Equal("3A", Define.ChipId);
         Assert.Equal(Packet.Kinds.RegWriteChipId, Define.RpkQue.Peek().Kind);
+    }
+
+    static string Block(int seed)
+    {
+        return "1F" + string.Concat(Enumerable.Range(0, 31).Select(i => ((i * seed) & 0xFF).ToString("X2")));
+    }
+
+    [Fact]
+    public void RegisterJob()
+    {
+        Assert.Equal("@RR1F#", Packet.GetSendPacketString(Packet.Kinds.RegRead, Define.RegControl.TotalRegCnt.ToString("X2")));
+        Assert.Null(Jig.Feed("$RR" + Block(7) + "#"));
+        Assert.Equal(0x07, Jig.Reg("01"));
+        Assert.Equal(0xD2, Jig.Reg("29"));
+        Assert.Equal("@RW" + Block(7) + "#", Packet.GetSendPacketString(Packet.Kinds.RegWrite, Define.RegControl.GetVals()));
+
+        Assert.Null(Jig.Feed("$RRFF#"));
+        Assert.Equal("F", Define.RpkQue.Peek().Succ);
+        Assert.Equal(Block(7), Define.RegControl.GetVals());
+    }
+
+    [Fact]
+    public void SingleRegisterJob()
+    {
+        Assert.Equal("@RX28#", Packet.GetSendPacketString(Packet.Kinds.RegSingleRead, "28"));
+        Assert.Equal("@RY2805#", Packet.GetSendPacketString(Packet.Kinds.RegSingleWrite, "2805"));
+        Assert.Null(Jig.Feed("$RY2805#", "$RX2805#"));
+        Assert.Equal(0x05, Jig.Reg("28"));
+        Assert.Equal(2, Define.RpkQue.Count);
+    }
+
+    [Fact]
+    public void EepromJob()
+    {
+        Assert.Equal("@RK" + Block(3) + "#", Packet.GetSendPacketString(Packet.Kinds.JigWriteEeprom, Block(3)));
+        Assert.Null(Jig.Feed("$RJ" + Block(3) + "#"));
+        Assert.Equal(Block(3), Define.RegControl.GetVals());
+        Assert.Null(Jig.Feed("$RJ00#"));
+        Assert.Equal("F", Define.RpkQue.Peek().Succ);
+        Assert.Equal(Block(3), Define.RegControl.GetVals());
+        Assert.Equal("S", new Packet("$RVS#").Succ);
     }
 }

@@ -125,15 +125,6 @@ public class ReceiveThreadTests
     }
 
     [Fact]
-    public void RegisterReadsReachTheTable()
-    {
-        Assert.Null(Jig.Feed("$RR02A1B2#", "$RX0B5A#"));
-        Assert.Equal(0xA1, Jig.Reg("00"));
-        Assert.Equal(0xB2, Jig.Reg("01"));
-        Assert.Equal(0x5A, Jig.Reg("0B"));
-    }
-
-    [Fact]
     public void MonitoringPacketsStayOffTheQueue()
     {
         Assert.Null(Jig.Feed("$RT010000#$RP040000038403E8#$RA#"));

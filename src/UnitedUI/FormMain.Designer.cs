@@ -39,6 +39,16 @@ namespace UnitedUI
             this.btnChipWrite = new System.Windows.Forms.Button();
             this.btnSwReset = new System.Windows.Forms.Button();
             this.btnBaseInfo = new System.Windows.Forms.Button();
+            this.lbRegs = new System.Windows.Forms.ListBox();
+            this.btnRegReadAll = new System.Windows.Forms.Button();
+            this.btnRegWriteAll = new System.Windows.Forms.Button();
+            this.btnRegReadOne = new System.Windows.Forms.Button();
+            this.btnRegWriteOne = new System.Windows.Forms.Button();
+            this.btnJigRead = new System.Windows.Forms.Button();
+            this.btnJigWrite = new System.Windows.Forms.Button();
+            this.btnIcWrite = new System.Windows.Forms.Button();
+            this.btnIcVerify = new System.Windows.Forms.Button();
+            this.btnIcClear = new System.Windows.Forms.Button();
             this.lblStatus = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -217,12 +227,102 @@ namespace UnitedUI
             this.btnBaseInfo.Text = "Base info";
             this.btnBaseInfo.Click += new System.EventHandler(this.btnBaseInfo_Click);
             // 
+            // lbRegs
+            // 
+            this.lbRegs.Location = new System.Drawing.Point(12, 150);
+            this.lbRegs.Name = "lbRegs";
+            this.lbRegs.Size = new System.Drawing.Size(150, 420);
+            this.lbRegs.TabIndex = 20;
+            this.lbRegs.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
+            this.lbRegs.SelectedIndexChanged += new System.EventHandler(this.lbRegs_SelectedIndexChanged);
+            // 
+            // btnRegReadAll
+            // 
+            this.btnRegReadAll.Location = new System.Drawing.Point(380, 148);
+            this.btnRegReadAll.Name = "btnRegReadAll";
+            this.btnRegReadAll.Size = new System.Drawing.Size(80, 23);
+            this.btnRegReadAll.TabIndex = 21;
+            this.btnRegReadAll.Text = "Read all";
+            this.btnRegReadAll.Click += new System.EventHandler(this.btnRegReadAll_Click);
+            // 
+            // btnRegWriteAll
+            // 
+            this.btnRegWriteAll.Location = new System.Drawing.Point(380, 177);
+            this.btnRegWriteAll.Name = "btnRegWriteAll";
+            this.btnRegWriteAll.Size = new System.Drawing.Size(80, 23);
+            this.btnRegWriteAll.TabIndex = 22;
+            this.btnRegWriteAll.Text = "Write all";
+            this.btnRegWriteAll.Click += new System.EventHandler(this.btnRegWriteAll_Click);
+            // 
+            // btnRegReadOne
+            // 
+            this.btnRegReadOne.Location = new System.Drawing.Point(380, 206);
+            this.btnRegReadOne.Name = "btnRegReadOne";
+            this.btnRegReadOne.Size = new System.Drawing.Size(80, 23);
+            this.btnRegReadOne.TabIndex = 23;
+            this.btnRegReadOne.Text = "Read one";
+            this.btnRegReadOne.Click += new System.EventHandler(this.btnRegReadOne_Click);
+            // 
+            // btnRegWriteOne
+            // 
+            this.btnRegWriteOne.Location = new System.Drawing.Point(380, 235);
+            this.btnRegWriteOne.Name = "btnRegWriteOne";
+            this.btnRegWriteOne.Size = new System.Drawing.Size(80, 23);
+            this.btnRegWriteOne.TabIndex = 24;
+            this.btnRegWriteOne.Text = "Write one";
+            this.btnRegWriteOne.Click += new System.EventHandler(this.btnRegWriteOne_Click);
+            // 
+            // btnJigRead
+            // 
+            this.btnJigRead.Location = new System.Drawing.Point(380, 280);
+            this.btnJigRead.Name = "btnJigRead";
+            this.btnJigRead.Size = new System.Drawing.Size(80, 23);
+            this.btnJigRead.TabIndex = 25;
+            this.btnJigRead.Text = "Jig read";
+            this.btnJigRead.Click += new System.EventHandler(this.btnJigRead_Click);
+            // 
+            // btnJigWrite
+            // 
+            this.btnJigWrite.Location = new System.Drawing.Point(380, 309);
+            this.btnJigWrite.Name = "btnJigWrite";
+            this.btnJigWrite.Size = new System.Drawing.Size(80, 23);
+            this.btnJigWrite.TabIndex = 26;
+            this.btnJigWrite.Text = "Jig write";
+            this.btnJigWrite.Click += new System.EventHandler(this.btnJigWrite_Click);
+            // 
+            // btnIcWrite
+            // 
+            this.btnIcWrite.Location = new System.Drawing.Point(380, 338);
+            this.btnIcWrite.Name = "btnIcWrite";
+            this.btnIcWrite.Size = new System.Drawing.Size(80, 23);
+            this.btnIcWrite.TabIndex = 27;
+            this.btnIcWrite.Text = "IC write";
+            this.btnIcWrite.Click += new System.EventHandler(this.btnIcWrite_Click);
+            // 
+            // btnIcVerify
+            // 
+            this.btnIcVerify.Location = new System.Drawing.Point(380, 367);
+            this.btnIcVerify.Name = "btnIcVerify";
+            this.btnIcVerify.Size = new System.Drawing.Size(80, 23);
+            this.btnIcVerify.TabIndex = 28;
+            this.btnIcVerify.Text = "IC verify";
+            this.btnIcVerify.Click += new System.EventHandler(this.btnIcVerify_Click);
+            // 
+            // btnIcClear
+            // 
+            this.btnIcClear.Location = new System.Drawing.Point(380, 396);
+            this.btnIcClear.Name = "btnIcClear";
+            this.btnIcClear.Size = new System.Drawing.Size(80, 23);
+            this.btnIcClear.TabIndex = 29;
+            this.btnIcClear.Text = "IC clear";
+            this.btnIcClear.Click += new System.EventHandler(this.btnIcClear_Click);
+            // 
             // lblStatus
             // 
             this.lblStatus.AutoSize = true;
             this.lblStatus.Location = new System.Drawing.Point(12, 610);
             this.lblStatus.Name = "lblStatus";
-            this.lblStatus.TabIndex = 20;
+            this.lblStatus.TabIndex = 30;
             this.lblStatus.Text = "";
             // 
             // FormMain
@@ -248,6 +348,16 @@ namespace UnitedUI
             this.Controls.Add(this.btnChipWrite);
             this.Controls.Add(this.btnSwReset);
             this.Controls.Add(this.btnBaseInfo);
+            this.Controls.Add(this.lbRegs);
+            this.Controls.Add(this.btnRegReadAll);
+            this.Controls.Add(this.btnRegWriteAll);
+            this.Controls.Add(this.btnRegReadOne);
+            this.Controls.Add(this.btnRegWriteOne);
+            this.Controls.Add(this.btnJigRead);
+            this.Controls.Add(this.btnJigWrite);
+            this.Controls.Add(this.btnIcWrite);
+            this.Controls.Add(this.btnIcVerify);
+            this.Controls.Add(this.btnIcClear);
             this.Controls.Add(this.lblStatus);
             this.Name = "FormMain";
             this.Text = "MellaRio";
@@ -279,6 +389,16 @@ namespace UnitedUI
         private System.Windows.Forms.Button btnChipWrite;
         private System.Windows.Forms.Button btnSwReset;
         private System.Windows.Forms.Button btnBaseInfo;
+        private System.Windows.Forms.ListBox lbRegs;
+        private System.Windows.Forms.Button btnRegReadAll;
+        private System.Windows.Forms.Button btnRegWriteAll;
+        private System.Windows.Forms.Button btnRegReadOne;
+        private System.Windows.Forms.Button btnRegWriteOne;
+        private System.Windows.Forms.Button btnJigRead;
+        private System.Windows.Forms.Button btnJigWrite;
+        private System.Windows.Forms.Button btnIcWrite;
+        private System.Windows.Forms.Button btnIcVerify;
+        private System.Windows.Forms.Button btnIcClear;
         private System.Windows.Forms.Label lblStatus;
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO.Ports;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ADLib;
@@ -11,6 +13,8 @@ namespace UnitedUI
         #region Class Var.
         SerialPort m_spPort;
         ReceiveThread m_rtRecv;
+        CheckBox[] m_arrChkBit = new CheckBox[8];
+        bool m_bShowingBits;
         #endregion
 
         public FormMain()
@@ -18,6 +22,13 @@ namespace UnitedUI
             InitializeComponent();
             Text = "MellaRio " + Define.T_Version + " [" + Define.LoginId + "]";
             cbPort.Items.AddRange(SerialPort.GetPortNames());
+            for (int i = 0; i < 8; i++)
+            {
+                m_arrChkBit[i] = new CheckBox { Size = new Size(200, 22), Location = new Point(170, 150 + i * 24) };
+                m_arrChkBit[i].CheckedChanged += chkBit_CheckedChanged;
+                Controls.Add(m_arrChkBit[i]);
+            }
+            ShowRegisters();
         }
 
         #region Serial link
@@ -105,7 +116,7 @@ namespace UnitedUI
 
         void HandlePacket(Packet pk)
         {
-            lblStatus.Text = pk.Kind + " answered";
+            lblStatus.Text = pk.Kind + ": " + (pk.Succ == "" ? "answered" : pk.Succ);
             switch (pk.Kind)
             {
                 case Packet.Kinds.HwReadJigFwVer:
@@ -123,6 +134,14 @@ namespace UnitedUI
                     break;
                 case Packet.Kinds.HwSetRelayStatus:
                     Send(Packet.Kinds.HwReadRelayStatus);
+                    break;
+                case Packet.Kinds.RegRead:
+                case Packet.Kinds.JigReadEeprom:
+                case Packet.Kinds.RegSingleRead:
+                    ShowRegisters();
+                    break;
+                case Packet.Kinds.RegWrite:
+                    lblStatus.Text += " " + string.Join(" ", pk.VerifyResult);
                     break;
                 case Packet.Kinds.RegReadChipId:
                 case Packet.Kinds.RegWriteChipId:
@@ -194,6 +213,101 @@ namespace UnitedUI
         private void btnBaseInfo_Click(object sender, EventArgs e)
         {
             Send(Packet.Kinds.RegReadBaseInfo);
+        }
+        #endregion
+
+        #region Registers and EEPROM
+        SingleRegister SelectedRegister
+        {
+            get { return Define.RegControl.Registers.ElementAt(lbRegs.SelectedIndex); }
+        }
+
+        void ShowRegisters()
+        {
+            int sel = Math.Max(lbRegs.SelectedIndex, 0);
+            int top = lbRegs.TopIndex;
+            lbRegs.BeginUpdate();
+            lbRegs.Items.Clear();
+            foreach (SingleRegister reg in Define.RegControl.Registers)
+            {
+                lbRegs.Items.Add(reg.Address + " : " + reg.Value.ToString("X2"));
+            }
+            lbRegs.SelectedIndex = sel;
+            lbRegs.TopIndex = top;
+            lbRegs.EndUpdate();
+        }
+
+        /// <summary>
+        /// Shows the chosen register's bits, bit 7 first, each editable where BitEnabled allows.
+        /// </summary>
+        private void lbRegs_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SingleRegister reg = SelectedRegister;
+            m_bShowingBits = true;
+            for (int i = 0; i < 8; i++)
+            {
+                m_arrChkBit[i].Text = "b" + (7 - i) + " " + reg.BitNames[i];
+                m_arrChkBit[i].Enabled = reg.BitEnabled[i];
+                m_arrChkBit[i].Checked = (reg.Value & (0x80 >> i)) != 0;
+            }
+            m_bShowingBits = false;
+        }
+
+        private void chkBit_CheckedChanged(object sender, EventArgs e)
+        {
+            if (m_bShowingBits)
+            {
+                return;
+            }
+            SingleRegister reg = SelectedRegister;
+            int bit = 0x80 >> Array.IndexOf(m_arrChkBit, sender);
+            reg.Value = (byte)(((CheckBox)sender).Checked ? reg.Value | bit : reg.Value & ~bit);
+            ShowRegisters();
+        }
+
+        private void btnRegReadAll_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegRead, Define.RegControl.TotalRegCnt.ToString("X2"));
+        }
+
+        private void btnRegWriteAll_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegWrite, Define.RegControl.GetVals());
+        }
+
+        private void btnRegReadOne_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegSingleRead, SelectedRegister.Address);
+        }
+
+        private void btnRegWriteOne_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.RegSingleWrite, SelectedRegister.Address + SelectedRegister.Value.ToString("X2"));
+        }
+
+        private void btnJigRead_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.JigReadEeprom);
+        }
+
+        private void btnJigWrite_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.JigWriteEeprom, Define.RegControl.GetVals());
+        }
+
+        private void btnIcWrite_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.IcWriteEeprom, Define.RegControl.GetVals());
+        }
+
+        private void btnIcVerify_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.IcVerifyEeprom, Define.RegControl.GetVals());
+        }
+
+        private void btnIcClear_Click(object sender, EventArgs e)
+        {
+            Send(Packet.Kinds.IcClearEeprom);
         }
         #endregion
     }
