@@ -73,4 +73,40 @@ public class JobTests
         Assert.Equal(Block(3), Define.RegControl.GetVals());
         Assert.Equal("S", new Packet("$RVS#").Succ);
     }
+
+    static string[] Samples(int count, string ch, int sen, int re)
+    {
+        return Enumerable.Repeat("$RP" + ch + sen.ToString("X4") + re.ToString("X4") + "#", count).ToArray();
+    }
+
+    [Fact]
+    public void MonitoringJob()
+    {
+        Define.MonData.Clear();
+        Assert.Null(Jig.Feed(Samples(Define.AvgCnt - 1, "080000", 1800, 2000)));
+        Assert.Equal("0.00", Define.MonData.GetData(1).Percent);
+        Assert.Null(Jig.Feed(Samples(1, "080000", 1800, 2000).Concat(new[] { "$RT020000#" }).ToArray()));
+        Assert.Equal("10.00", Define.MonData.GetData(1).Percent);
+        Assert.Equal(1800, Define.MonData.GetData(1).dSense);
+        Assert.True(Define.MonData.GetData(1).Touch);
+        Assert.False(Define.MonData.GetData(0).Touch);
+    }
+
+    [Fact]
+    public void AveragingCountJob()
+    {
+        Define.MonData.Clear();
+        Assert.Null(Jig.Feed(Samples(3, "040000", 900, 1000)));
+        try
+        {
+            Define.AvgCnt = 2;
+            Define.MonData.ClearPercent();
+            Assert.Null(Jig.Feed(Samples(2, "040000", 800, 1000)));
+            Assert.Equal("20.00", Define.MonData.GetData(0).Percent);
+        }
+        finally
+        {
+            Define.AvgCnt = 4;
+        }
+    }
 }

@@ -19,6 +19,7 @@ namespace UnitedUI
         {
             this.components = new System.ComponentModel.Container();
             this.tmrSerial = new System.Windows.Forms.Timer(this.components);
+            this.tmrMon = new System.Windows.Forms.Timer(this.components);
             this.lblPort = new System.Windows.Forms.Label();
             this.cbPort = new System.Windows.Forms.ComboBox();
             this.btnOpen = new System.Windows.Forms.Button();
@@ -49,13 +50,26 @@ namespace UnitedUI
             this.btnIcWrite = new System.Windows.Forms.Button();
             this.btnIcVerify = new System.Windows.Forms.Button();
             this.btnIcClear = new System.Windows.Forms.Button();
+            this.chkTouch = new System.Windows.Forms.CheckBox();
+            this.chkPercent = new System.Windows.Forms.CheckBox();
+            this.chkOneCh = new System.Windows.Forms.CheckBox();
+            this.lblAvg = new System.Windows.Forms.Label();
+            this.nudAvg = new System.Windows.Forms.NumericUpDown();
+            this.chkLog = new System.Windows.Forms.CheckBox();
+            this.lvCh = new System.Windows.Forms.ListView();
             this.lblStatus = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.nudAvg)).BeginInit();
             this.SuspendLayout();
             // 
             // tmrSerial
             // 
             this.tmrSerial.Interval = 20;
             this.tmrSerial.Tick += new System.EventHandler(this.tmrSerial_Tick);
+            // 
+            // tmrMon
+            // 
+            this.tmrMon.Interval = 200;
+            this.tmrMon.Tick += new System.EventHandler(this.tmrMon_Tick);
             // 
             // lblPort
             // 
@@ -317,12 +331,75 @@ namespace UnitedUI
             this.btnIcClear.Text = "IC clear";
             this.btnIcClear.Click += new System.EventHandler(this.btnIcClear_Click);
             // 
+            // chkTouch
+            // 
+            this.chkTouch.AutoSize = true;
+            this.chkTouch.Location = new System.Drawing.Point(500, 150);
+            this.chkTouch.Name = "chkTouch";
+            this.chkTouch.TabIndex = 30;
+            this.chkTouch.Text = "Touch";
+            this.chkTouch.CheckedChanged += new System.EventHandler(this.chkMon_CheckedChanged);
+            // 
+            // chkPercent
+            // 
+            this.chkPercent.AutoSize = true;
+            this.chkPercent.Location = new System.Drawing.Point(570, 150);
+            this.chkPercent.Name = "chkPercent";
+            this.chkPercent.TabIndex = 31;
+            this.chkPercent.Text = "Percent";
+            this.chkPercent.CheckedChanged += new System.EventHandler(this.chkMon_CheckedChanged);
+            // 
+            // chkOneCh
+            // 
+            this.chkOneCh.AutoSize = true;
+            this.chkOneCh.Location = new System.Drawing.Point(650, 150);
+            this.chkOneCh.Name = "chkOneCh";
+            this.chkOneCh.TabIndex = 32;
+            this.chkOneCh.Text = "One channel (28)";
+            this.chkOneCh.CheckedChanged += new System.EventHandler(this.chkMon_CheckedChanged);
+            // 
+            // lblAvg
+            // 
+            this.lblAvg.AutoSize = true;
+            this.lblAvg.Location = new System.Drawing.Point(500, 180);
+            this.lblAvg.Name = "lblAvg";
+            this.lblAvg.TabIndex = 33;
+            this.lblAvg.Text = "Average";
+            // 
+            // nudAvg
+            // 
+            this.nudAvg.Location = new System.Drawing.Point(560, 178);
+            this.nudAvg.Name = "nudAvg";
+            this.nudAvg.Size = new System.Drawing.Size(50, 20);
+            this.nudAvg.TabIndex = 34;
+            this.nudAvg.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.nudAvg.Value = new decimal(new int[] { 4, 0, 0, 0 });
+            this.nudAvg.ValueChanged += new System.EventHandler(this.nudAvg_ValueChanged);
+            // 
+            // chkLog
+            // 
+            this.chkLog.AutoSize = true;
+            this.chkLog.Location = new System.Drawing.Point(630, 180);
+            this.chkLog.Name = "chkLog";
+            this.chkLog.TabIndex = 35;
+            this.chkLog.Text = "Log";
+            this.chkLog.CheckedChanged += new System.EventHandler(this.chkLog_CheckedChanged);
+            // 
+            // lvCh
+            // 
+            this.lvCh.Location = new System.Drawing.Point(500, 205);
+            this.lvCh.Name = "lvCh";
+            this.lvCh.Size = new System.Drawing.Size(380, 390);
+            this.lvCh.TabIndex = 36;
+            this.lvCh.View = System.Windows.Forms.View.Details;
+            this.lvCh.FullRowSelect = true;
+            // 
             // lblStatus
             // 
             this.lblStatus.AutoSize = true;
             this.lblStatus.Location = new System.Drawing.Point(12, 610);
             this.lblStatus.Name = "lblStatus";
-            this.lblStatus.TabIndex = 30;
+            this.lblStatus.TabIndex = 37;
             this.lblStatus.Text = "";
             // 
             // FormMain
@@ -358,10 +435,18 @@ namespace UnitedUI
             this.Controls.Add(this.btnIcWrite);
             this.Controls.Add(this.btnIcVerify);
             this.Controls.Add(this.btnIcClear);
+            this.Controls.Add(this.chkTouch);
+            this.Controls.Add(this.chkPercent);
+            this.Controls.Add(this.chkOneCh);
+            this.Controls.Add(this.lblAvg);
+            this.Controls.Add(this.nudAvg);
+            this.Controls.Add(this.chkLog);
+            this.Controls.Add(this.lvCh);
             this.Controls.Add(this.lblStatus);
             this.Name = "FormMain";
             this.Text = "MellaRio";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);
+            ((System.ComponentModel.ISupportInitialize)(this.nudAvg)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -369,6 +454,7 @@ namespace UnitedUI
         #endregion
 
         private System.Windows.Forms.Timer tmrSerial;
+        private System.Windows.Forms.Timer tmrMon;
         private System.Windows.Forms.Label lblPort;
         private System.Windows.Forms.ComboBox cbPort;
         private System.Windows.Forms.Button btnOpen;
@@ -399,6 +485,13 @@ namespace UnitedUI
         private System.Windows.Forms.Button btnIcWrite;
         private System.Windows.Forms.Button btnIcVerify;
         private System.Windows.Forms.Button btnIcClear;
+        private System.Windows.Forms.CheckBox chkTouch;
+        private System.Windows.Forms.CheckBox chkPercent;
+        private System.Windows.Forms.CheckBox chkOneCh;
+        private System.Windows.Forms.Label lblAvg;
+        private System.Windows.Forms.NumericUpDown nudAvg;
+        private System.Windows.Forms.CheckBox chkLog;
+        private System.Windows.Forms.ListView lvCh;
         private System.Windows.Forms.Label lblStatus;
     }
 }

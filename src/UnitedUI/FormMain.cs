@@ -29,6 +29,14 @@ namespace UnitedUI
                 Controls.Add(m_arrChkBit[i]);
             }
             ShowRegisters();
+            foreach (string col in new[] { "Channel", "Touch", "Percent", "Sense", "Reference" })
+            {
+                lvCh.Columns.Add(col, 70);
+            }
+            for (int ch = 0; ch < Define.MAX_CH_CNT; ch++)
+            {
+                lvCh.Items.Add(new ListViewItem(new[] { ch == Define.CH_DM1_IDX ? "DM" : "CH" + (ch + 1), "", "", "", "" }));
+            }
         }
 
         #region Serial link
@@ -308,6 +316,57 @@ namespace UnitedUI
         private void btnIcClear_Click(object sender, EventArgs e)
         {
             Send(Packet.Kinds.IcClearEeprom);
+        }
+        #endregion
+
+        #region Monitoring
+        private void chkMon_CheckedChanged(object sender, EventArgs e)
+        {
+            CheckBox chk = (CheckBox)sender;
+            if (chk.Checked)
+            {
+                Define.MonData.Clear();
+            }
+            Send(chk == chkTouch ? Packet.Kinds.RegMonTouch : chk == chkPercent ? Packet.Kinds.RegMonPercent : Packet.Kinds.RegMonPercentOneCh, chk.Checked);
+
+            if (chkPercent.Checked || chkOneCh.Checked)
+            {
+                Define.MonDataDisplay = Define.EMonDatatDisplay.ALL;
+            }
+            else
+            {
+                Define.MonDataDisplay = chkTouch.Checked ? Define.EMonDatatDisplay.Touch : Define.EMonDatatDisplay.None;
+            }
+            tmrMon.Enabled = Define.MonDataDisplay != Define.EMonDatatDisplay.None;
+        }
+
+        private void tmrMon_Tick(object sender, EventArgs e)
+        {
+            bool bAll = Define.MonDataDisplay == Define.EMonDatatDisplay.ALL;
+            for (int ch = 0; ch < Define.MAX_CH_CNT; ch++)
+            {
+                ChannelData cd = Define.MonData.GetData(ch);
+                ListViewItem item = lvCh.Items[ch];
+                item.SubItems[1].Text = cd.Touch ? "ON" : "";
+                item.SubItems[2].Text = bAll ? cd.Percent : "";
+                item.SubItems[3].Text = bAll ? cd.dSense.ToString("F0") : "";
+                item.SubItems[4].Text = bAll ? cd.dReference.ToString("F0") : "";
+            }
+        }
+
+        /// <summary>
+        /// A new averaging count starts every channel's sums again, so that ChannelData's count
+        /// meets the new figure.
+        /// </summary>
+        private void nudAvg_ValueChanged(object sender, EventArgs e)
+        {
+            Define.AvgCnt = (int)nudAvg.Value;
+            Define.MonData.ClearPercent();
+        }
+
+        private void chkLog_CheckedChanged(object sender, EventArgs e)
+        {
+            Define.GV.gMonLogEnabled = chkLog.Checked;
         }
         #endregion
     }
