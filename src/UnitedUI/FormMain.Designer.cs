@@ -24,6 +24,8 @@ namespace UnitedUI
             this.cbPort = new System.Windows.Forms.ComboBox();
             this.btnOpen = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
+            this.btnI2cSpeed = new System.Windows.Forms.Button();
+            this.btnMonInterval = new System.Windows.Forms.Button();
             this.btnFwVer = new System.Windows.Forms.Button();
             this.btnLibVer = new System.Windows.Forms.Button();
             this.lblJigInfo = new System.Windows.Forms.Label();
@@ -104,12 +106,30 @@ namespace UnitedUI
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
+            // btnI2cSpeed
+            // 
+            this.btnI2cSpeed.Location = new System.Drawing.Point(400, 10);
+            this.btnI2cSpeed.Name = "btnI2cSpeed";
+            this.btnI2cSpeed.Size = new System.Drawing.Size(90, 23);
+            this.btnI2cSpeed.TabIndex = 4;
+            this.btnI2cSpeed.Text = "I2C speed";
+            this.btnI2cSpeed.Click += new System.EventHandler(this.btnI2cSpeed_Click);
+            // 
+            // btnMonInterval
+            // 
+            this.btnMonInterval.Location = new System.Drawing.Point(495, 10);
+            this.btnMonInterval.Name = "btnMonInterval";
+            this.btnMonInterval.Size = new System.Drawing.Size(90, 23);
+            this.btnMonInterval.TabIndex = 5;
+            this.btnMonInterval.Text = "Mon. interval";
+            this.btnMonInterval.Click += new System.EventHandler(this.btnMonInterval_Click);
+            // 
             // btnFwVer
             // 
             this.btnFwVer.Location = new System.Drawing.Point(12, 43);
             this.btnFwVer.Name = "btnFwVer";
             this.btnFwVer.Size = new System.Drawing.Size(75, 23);
-            this.btnFwVer.TabIndex = 4;
+            this.btnFwVer.TabIndex = 6;
             this.btnFwVer.Text = "Jig FW";
             this.btnFwVer.Click += new System.EventHandler(this.btnFwVer_Click);
             // 
@@ -118,7 +138,7 @@ namespace UnitedUI
             this.btnLibVer.Location = new System.Drawing.Point(92, 43);
             this.btnLibVer.Name = "btnLibVer";
             this.btnLibVer.Size = new System.Drawing.Size(75, 23);
-            this.btnLibVer.TabIndex = 5;
+            this.btnLibVer.TabIndex = 7;
             this.btnLibVer.Text = "Jig lib";
             this.btnLibVer.Click += new System.EventHandler(this.btnLibVer_Click);
             // 
@@ -127,7 +147,7 @@ namespace UnitedUI
             this.lblJigInfo.AutoSize = true;
             this.lblJigInfo.Location = new System.Drawing.Point(180, 48);
             this.lblJigInfo.Name = "lblJigInfo";
-            this.lblJigInfo.TabIndex = 6;
+            this.lblJigInfo.TabIndex = 8;
             this.lblJigInfo.Text = "";
             // 
             // chk12V
@@ -135,7 +155,7 @@ namespace UnitedUI
             this.chk12V.AutoSize = true;
             this.chk12V.Location = new System.Drawing.Point(12, 80);
             this.chk12V.Name = "chk12V";
-            this.chk12V.TabIndex = 7;
+            this.chk12V.TabIndex = 9;
             this.chk12V.Text = "12V";
             // 
             // chk5V
@@ -143,7 +163,7 @@ namespace UnitedUI
             this.chk5V.AutoSize = true;
             this.chk5V.Location = new System.Drawing.Point(65, 80);
             this.chk5V.Name = "chk5V";
-            this.chk5V.TabIndex = 8;
+            this.chk5V.TabIndex = 10;
             this.chk5V.Text = "5V";
             // 
             // chkI2C
@@ -151,7 +171,7 @@ namespace UnitedUI
             this.chkI2C.AutoSize = true;
             this.chkI2C.Location = new System.Drawing.Point(115, 80);
             this.chkI2C.Name = "chkI2C";
-            this.chkI2C.TabIndex = 9;
+            this.chkI2C.TabIndex = 11;
             this.chkI2C.Text = "I2C";
             // 
             // chkReset
@@ -159,7 +179,7 @@ namespace UnitedUI
             this.chkReset.AutoSize = true;
             this.chkReset.Location = new System.Drawing.Point(170, 80);
             this.chkReset.Name = "chkReset";
-            this.chkReset.TabIndex = 10;
+            this.chkReset.TabIndex = 12;
             this.chkReset.Text = "Reset";
             // 
             // chkNewJig
@@ -167,7 +187,7 @@ namespace UnitedUI
             this.chkNewJig.AutoSize = true;
             this.chkNewJig.Location = new System.Drawing.Point(235, 80);
             this.chkNewJig.Name = "chkNewJig";
-            this.chkNewJig.TabIndex = 11;
+            this.chkNewJig.TabIndex = 13;
             this.chkNewJig.Text = "New jig";
             this.chkNewJig.Enabled = false;
             // 
@@ -176,7 +196,7 @@ namespace UnitedUI
             this.btnRelayRead.Location = new System.Drawing.Point(320, 76);
             this.btnRelayRead.Name = "btnRelayRead";
             this.btnRelayRead.Size = new System.Drawing.Size(75, 23);
-            this.btnRelayRead.TabIndex = 12;
+            this.btnRelayRead.TabIndex = 14;
             this.btnRelayRead.Text = "Read";
             this.btnRelayRead.Click += new System.EventHandler(this.btnRelayRead_Click);
             // 
@@ -185,7 +205,7 @@ namespace UnitedUI
             this.btnRelaySet.Location = new System.Drawing.Point(400, 76);
             this.btnRelaySet.Name = "btnRelaySet";
             this.btnRelaySet.Size = new System.Drawing.Size(75, 23);
-            this.btnRelaySet.TabIndex = 13;
+            this.btnRelaySet.TabIndex = 15;
             this.btnRelaySet.Text = "Set";
             this.btnRelaySet.Click += new System.EventHandler(this.btnRelaySet_Click);
             // 
@@ -194,7 +214,7 @@ namespace UnitedUI
             this.lblChipId.AutoSize = true;
             this.lblChipId.Location = new System.Drawing.Point(12, 114);
             this.lblChipId.Name = "lblChipId";
-            this.lblChipId.TabIndex = 14;
+            this.lblChipId.TabIndex = 16;
             this.lblChipId.Text = "Chip ID";
             // 
             // tbChipId
@@ -202,7 +222,7 @@ namespace UnitedUI
             this.tbChipId.Location = new System.Drawing.Point(65, 111);
             this.tbChipId.Name = "tbChipId";
             this.tbChipId.Size = new System.Drawing.Size(40, 20);
-            this.tbChipId.TabIndex = 15;
+            this.tbChipId.TabIndex = 17;
             this.tbChipId.MaxLength = 2;
             // 
             // btnChipRead
@@ -210,7 +230,7 @@ namespace UnitedUI
             this.btnChipRead.Location = new System.Drawing.Point(115, 109);
             this.btnChipRead.Name = "btnChipRead";
             this.btnChipRead.Size = new System.Drawing.Size(75, 23);
-            this.btnChipRead.TabIndex = 16;
+            this.btnChipRead.TabIndex = 18;
             this.btnChipRead.Text = "Read";
             this.btnChipRead.Click += new System.EventHandler(this.btnChipRead_Click);
             // 
@@ -219,7 +239,7 @@ namespace UnitedUI
             this.btnChipWrite.Location = new System.Drawing.Point(195, 109);
             this.btnChipWrite.Name = "btnChipWrite";
             this.btnChipWrite.Size = new System.Drawing.Size(75, 23);
-            this.btnChipWrite.TabIndex = 17;
+            this.btnChipWrite.TabIndex = 19;
             this.btnChipWrite.Text = "Write";
             this.btnChipWrite.Click += new System.EventHandler(this.btnChipWrite_Click);
             // 
@@ -228,7 +248,7 @@ namespace UnitedUI
             this.btnSwReset.Location = new System.Drawing.Point(320, 109);
             this.btnSwReset.Name = "btnSwReset";
             this.btnSwReset.Size = new System.Drawing.Size(75, 23);
-            this.btnSwReset.TabIndex = 18;
+            this.btnSwReset.TabIndex = 20;
             this.btnSwReset.Text = "SW reset";
             this.btnSwReset.Click += new System.EventHandler(this.btnSwReset_Click);
             // 
@@ -237,7 +257,7 @@ namespace UnitedUI
             this.btnBaseInfo.Location = new System.Drawing.Point(400, 109);
             this.btnBaseInfo.Name = "btnBaseInfo";
             this.btnBaseInfo.Size = new System.Drawing.Size(75, 23);
-            this.btnBaseInfo.TabIndex = 19;
+            this.btnBaseInfo.TabIndex = 21;
             this.btnBaseInfo.Text = "Base info";
             this.btnBaseInfo.Click += new System.EventHandler(this.btnBaseInfo_Click);
             // 
@@ -246,7 +266,7 @@ namespace UnitedUI
             this.lbRegs.Location = new System.Drawing.Point(12, 150);
             this.lbRegs.Name = "lbRegs";
             this.lbRegs.Size = new System.Drawing.Size(150, 420);
-            this.lbRegs.TabIndex = 20;
+            this.lbRegs.TabIndex = 22;
             this.lbRegs.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
             this.lbRegs.SelectedIndexChanged += new System.EventHandler(this.lbRegs_SelectedIndexChanged);
             // 
@@ -255,7 +275,7 @@ namespace UnitedUI
             this.btnRegReadAll.Location = new System.Drawing.Point(380, 148);
             this.btnRegReadAll.Name = "btnRegReadAll";
             this.btnRegReadAll.Size = new System.Drawing.Size(80, 23);
-            this.btnRegReadAll.TabIndex = 21;
+            this.btnRegReadAll.TabIndex = 23;
             this.btnRegReadAll.Text = "Read all";
             this.btnRegReadAll.Click += new System.EventHandler(this.btnRegReadAll_Click);
             // 
@@ -264,7 +284,7 @@ namespace UnitedUI
             this.btnRegWriteAll.Location = new System.Drawing.Point(380, 177);
             this.btnRegWriteAll.Name = "btnRegWriteAll";
             this.btnRegWriteAll.Size = new System.Drawing.Size(80, 23);
-            this.btnRegWriteAll.TabIndex = 22;
+            this.btnRegWriteAll.TabIndex = 24;
             this.btnRegWriteAll.Text = "Write all";
             this.btnRegWriteAll.Click += new System.EventHandler(this.btnRegWriteAll_Click);
             // 
@@ -273,7 +293,7 @@ namespace UnitedUI
             this.btnRegReadOne.Location = new System.Drawing.Point(380, 206);
             this.btnRegReadOne.Name = "btnRegReadOne";
             this.btnRegReadOne.Size = new System.Drawing.Size(80, 23);
-            this.btnRegReadOne.TabIndex = 23;
+            this.btnRegReadOne.TabIndex = 25;
             this.btnRegReadOne.Text = "Read one";
             this.btnRegReadOne.Click += new System.EventHandler(this.btnRegReadOne_Click);
             // 
@@ -282,7 +302,7 @@ namespace UnitedUI
             this.btnRegWriteOne.Location = new System.Drawing.Point(380, 235);
             this.btnRegWriteOne.Name = "btnRegWriteOne";
             this.btnRegWriteOne.Size = new System.Drawing.Size(80, 23);
-            this.btnRegWriteOne.TabIndex = 24;
+            this.btnRegWriteOne.TabIndex = 26;
             this.btnRegWriteOne.Text = "Write one";
             this.btnRegWriteOne.Click += new System.EventHandler(this.btnRegWriteOne_Click);
             // 
@@ -291,7 +311,7 @@ namespace UnitedUI
             this.btnJigRead.Location = new System.Drawing.Point(380, 280);
             this.btnJigRead.Name = "btnJigRead";
             this.btnJigRead.Size = new System.Drawing.Size(80, 23);
-            this.btnJigRead.TabIndex = 25;
+            this.btnJigRead.TabIndex = 27;
             this.btnJigRead.Text = "Jig read";
             this.btnJigRead.Click += new System.EventHandler(this.btnJigRead_Click);
             // 
@@ -300,7 +320,7 @@ namespace UnitedUI
             this.btnJigWrite.Location = new System.Drawing.Point(380, 309);
             this.btnJigWrite.Name = "btnJigWrite";
             this.btnJigWrite.Size = new System.Drawing.Size(80, 23);
-            this.btnJigWrite.TabIndex = 26;
+            this.btnJigWrite.TabIndex = 28;
             this.btnJigWrite.Text = "Jig write";
             this.btnJigWrite.Click += new System.EventHandler(this.btnJigWrite_Click);
             // 
@@ -309,7 +329,7 @@ namespace UnitedUI
             this.btnIcWrite.Location = new System.Drawing.Point(380, 338);
             this.btnIcWrite.Name = "btnIcWrite";
             this.btnIcWrite.Size = new System.Drawing.Size(80, 23);
-            this.btnIcWrite.TabIndex = 27;
+            this.btnIcWrite.TabIndex = 29;
             this.btnIcWrite.Text = "IC write";
             this.btnIcWrite.Click += new System.EventHandler(this.btnIcWrite_Click);
             // 
@@ -318,7 +338,7 @@ namespace UnitedUI
             this.btnIcVerify.Location = new System.Drawing.Point(380, 367);
             this.btnIcVerify.Name = "btnIcVerify";
             this.btnIcVerify.Size = new System.Drawing.Size(80, 23);
-            this.btnIcVerify.TabIndex = 28;
+            this.btnIcVerify.TabIndex = 30;
             this.btnIcVerify.Text = "IC verify";
             this.btnIcVerify.Click += new System.EventHandler(this.btnIcVerify_Click);
             // 
@@ -327,7 +347,7 @@ namespace UnitedUI
             this.btnIcClear.Location = new System.Drawing.Point(380, 396);
             this.btnIcClear.Name = "btnIcClear";
             this.btnIcClear.Size = new System.Drawing.Size(80, 23);
-            this.btnIcClear.TabIndex = 29;
+            this.btnIcClear.TabIndex = 31;
             this.btnIcClear.Text = "IC clear";
             this.btnIcClear.Click += new System.EventHandler(this.btnIcClear_Click);
             // 
@@ -336,7 +356,7 @@ namespace UnitedUI
             this.chkTouch.AutoSize = true;
             this.chkTouch.Location = new System.Drawing.Point(500, 150);
             this.chkTouch.Name = "chkTouch";
-            this.chkTouch.TabIndex = 30;
+            this.chkTouch.TabIndex = 32;
             this.chkTouch.Text = "Touch";
             this.chkTouch.CheckedChanged += new System.EventHandler(this.chkMon_CheckedChanged);
             // 
@@ -345,7 +365,7 @@ namespace UnitedUI
             this.chkPercent.AutoSize = true;
             this.chkPercent.Location = new System.Drawing.Point(570, 150);
             this.chkPercent.Name = "chkPercent";
-            this.chkPercent.TabIndex = 31;
+            this.chkPercent.TabIndex = 33;
             this.chkPercent.Text = "Percent";
             this.chkPercent.CheckedChanged += new System.EventHandler(this.chkMon_CheckedChanged);
             // 
@@ -354,7 +374,7 @@ namespace UnitedUI
             this.chkOneCh.AutoSize = true;
             this.chkOneCh.Location = new System.Drawing.Point(650, 150);
             this.chkOneCh.Name = "chkOneCh";
-            this.chkOneCh.TabIndex = 32;
+            this.chkOneCh.TabIndex = 34;
             this.chkOneCh.Text = "One channel (28)";
             this.chkOneCh.CheckedChanged += new System.EventHandler(this.chkMon_CheckedChanged);
             // 
@@ -363,7 +383,7 @@ namespace UnitedUI
             this.lblAvg.AutoSize = true;
             this.lblAvg.Location = new System.Drawing.Point(500, 180);
             this.lblAvg.Name = "lblAvg";
-            this.lblAvg.TabIndex = 33;
+            this.lblAvg.TabIndex = 35;
             this.lblAvg.Text = "Average";
             // 
             // nudAvg
@@ -371,7 +391,7 @@ namespace UnitedUI
             this.nudAvg.Location = new System.Drawing.Point(560, 178);
             this.nudAvg.Name = "nudAvg";
             this.nudAvg.Size = new System.Drawing.Size(50, 20);
-            this.nudAvg.TabIndex = 34;
+            this.nudAvg.TabIndex = 36;
             this.nudAvg.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.nudAvg.Value = new decimal(new int[] { 4, 0, 0, 0 });
             this.nudAvg.ValueChanged += new System.EventHandler(this.nudAvg_ValueChanged);
@@ -381,7 +401,7 @@ namespace UnitedUI
             this.chkLog.AutoSize = true;
             this.chkLog.Location = new System.Drawing.Point(630, 180);
             this.chkLog.Name = "chkLog";
-            this.chkLog.TabIndex = 35;
+            this.chkLog.TabIndex = 37;
             this.chkLog.Text = "Log";
             this.chkLog.CheckedChanged += new System.EventHandler(this.chkLog_CheckedChanged);
             // 
@@ -390,7 +410,7 @@ namespace UnitedUI
             this.lvCh.Location = new System.Drawing.Point(500, 205);
             this.lvCh.Name = "lvCh";
             this.lvCh.Size = new System.Drawing.Size(380, 390);
-            this.lvCh.TabIndex = 36;
+            this.lvCh.TabIndex = 38;
             this.lvCh.View = System.Windows.Forms.View.Details;
             this.lvCh.FullRowSelect = true;
             // 
@@ -399,7 +419,7 @@ namespace UnitedUI
             this.lblStatus.AutoSize = true;
             this.lblStatus.Location = new System.Drawing.Point(12, 610);
             this.lblStatus.Name = "lblStatus";
-            this.lblStatus.TabIndex = 37;
+            this.lblStatus.TabIndex = 39;
             this.lblStatus.Text = "";
             // 
             // FormMain
@@ -409,6 +429,8 @@ namespace UnitedUI
             this.Controls.Add(this.cbPort);
             this.Controls.Add(this.btnOpen);
             this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.btnI2cSpeed);
+            this.Controls.Add(this.btnMonInterval);
             this.Controls.Add(this.btnFwVer);
             this.Controls.Add(this.btnLibVer);
             this.Controls.Add(this.lblJigInfo);
@@ -459,6 +481,8 @@ namespace UnitedUI
         private System.Windows.Forms.ComboBox cbPort;
         private System.Windows.Forms.Button btnOpen;
         private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Button btnI2cSpeed;
+        private System.Windows.Forms.Button btnMonInterval;
         private System.Windows.Forms.Button btnFwVer;
         private System.Windows.Forms.Button btnLibVer;
         private System.Windows.Forms.Label lblJigInfo;

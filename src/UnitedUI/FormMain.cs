@@ -170,6 +170,22 @@ namespace UnitedUI
             Send(Packet.Kinds.HwReadJigLibVer);
         }
 
+        private void btnI2cSpeed_Click(object sender, EventArgs e)
+        {
+            using (FormChangeI2cSpeed frm = new FormChangeI2cSpeed())
+            {
+                frm.ShowDialog(this);
+            }
+        }
+
+        private void btnMonInterval_Click(object sender, EventArgs e)
+        {
+            using (FormChangeMonInterval frm = new FormChangeMonInterval())
+            {
+                frm.ShowDialog(this);
+            }
+        }
+
         void ShowJigInfo()
         {
             Class.Data.JigInfo ji = Define.GV.JI;
