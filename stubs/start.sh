@@ -4,6 +4,9 @@
 set -eu
 cd "$(dirname "$0")/.."
 PORT=/tmp/ttyJIG
+need=""
+for p in mono:mono-complete socat:socat gcc:gcc; do command -v "${p%%:*}" >/dev/null || need="$need ${p#*:}"; done
+[ -z "$need" ] || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $need; }
 dotnet build -v q -nologo src/MellaRio/MellaRio.csproj >/dev/null
 dotnet build -v q -nologo stubs/JigStandIn/JigStandIn.csproj >/dev/null
 mkdir -p stubs/bin

@@ -8,7 +8,6 @@ namespace ADLib
     public class SingleRegister
     {
         public string Address { get; }
-        public string Name { get; }
         /// <summary>
         /// Bit names from bit 7 down to bit 0; an empty name marks an unused bit.
         /// </summary>
@@ -22,7 +21,6 @@ namespace ADLib
         public SingleRegister(string address, bool flag1, bool flag2, string name, params string[] bitNames)
         {
             Address = address;
-            Name = name;
             BitNames = bitNames;
         }
     }
