@@ -4,31 +4,22 @@ using Xunit;
 
 public class DataTests
 {
-    static bool[] BitEnabled(string addr)
-    {
-        foreach (ADLib.SingleRegister r in Define.RegControl.Registers)
-        {
-            if (r.Address == addr) return r.BitEnabled;
-        }
-        return null;
-    }
-
     [Fact]
     public void LoginAppliesRegisterRules()
     {
         // Define.RegControl is built at the first use of Define, before any login; FormLogin's
         // OK then sets the login and rebuilds the table.
-        Assert.Equal(new bool[8], BitEnabled("29"));
+        Assert.Equal(new bool[8], Jig.Register("29").BitEnabled);
         Define.LoginId = Define.LoginIds.Admin;
         Define.RegControl.RegistRegisters();
-        Assert.All(BitEnabled("29"), Assert.True);
+        Assert.All(Jig.Register("29").BitEnabled, Assert.True);
 
         Define.LoginId = Define.LoginIds.Work;
         Define.RegControl.RegistRegisters();
         Assert.Equal(31, Define.RegControl.TotalRegCnt);
-        Assert.Equal(new bool[8], BitEnabled("29"));
-        Assert.Equal(new[] { false, false, false, false, true, true, true, true }, BitEnabled("03"));
-        Assert.All(BitEnabled("24"), Assert.True);
+        Assert.Equal(new bool[8], Jig.Register("29").BitEnabled);
+        Assert.Equal(new[] { false, false, false, false, true, true, true, true }, Jig.Register("03").BitEnabled);
+        Assert.All(Jig.Register("24").BitEnabled, Assert.True);
     }
 
     [Fact]

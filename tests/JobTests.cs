@@ -43,8 +43,8 @@ public class JobTests
     {
         Assert.Equal("@RR1F#", Packet.GetSendPacketString(Packet.Kinds.RegRead, Define.RegControl.TotalRegCnt.ToString("X2")));
         Assert.Null(Jig.Feed("$RR" + Block(7) + "#"));
-        Assert.Equal(0x07, Jig.Reg("01"));
-        Assert.Equal(0xD2, Jig.Reg("29"));
+        Assert.Equal(0x07, Jig.Register("01").Value);
+        Assert.Equal(0xD2, Jig.Register("29").Value);
         Assert.Equal("@RW" + Block(7) + "#", Packet.GetSendPacketString(Packet.Kinds.RegWrite, Define.RegControl.GetVals()));
 
         Assert.Null(Jig.Feed("$RRFF#"));
@@ -58,7 +58,7 @@ public class JobTests
         Assert.Equal("@RX28#", Packet.GetSendPacketString(Packet.Kinds.RegSingleRead, "28"));
         Assert.Equal("@RY2805#", Packet.GetSendPacketString(Packet.Kinds.RegSingleWrite, "2805"));
         Assert.Null(Jig.Feed("$RY2805#", "$RX2805#"));
-        Assert.Equal(0x05, Jig.Reg("28"));
+        Assert.Equal(0x05, Jig.Register("28").Value);
         Assert.Equal(2, Define.RpkQue.Count);
     }
 
@@ -76,7 +76,7 @@ public class JobTests
 
     static string[] Samples(int count, string ch, int sen, int re)
     {
-        return Enumerable.Repeat("$RP" + ch + sen.ToString("X4") + re.ToString("X4") + "#", count).ToArray();
+        return Enumerable.Repeat(Jig.Percent(ch, sen, re), count).ToArray();
     }
 
     [Fact]

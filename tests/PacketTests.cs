@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using UnitedUI;
 using Xunit;
@@ -32,13 +33,17 @@ static class Jig
         return err;
     }
 
-    public static byte Reg(string addr)
+    public static ADLib.SingleRegister Register(string addr)
     {
-        foreach (ADLib.SingleRegister r in Define.RegControl.Registers)
-        {
-            if (r.Address == addr) return r.Value;
-        }
-        throw new ArgumentException(addr);
+        return Define.RegControl.Registers.First(r => r.Address == addr);
+    }
+
+    /// <summary>
+    /// A percent monitoring packet as the jig sends it: channel mask, sense and reference counts.
+    /// </summary>
+    public static string Percent(string ch, int sen, int re)
+    {
+        return "$RP" + ch + sen.ToString("X4") + re.ToString("X4") + "#";
     }
 }
 

@@ -159,7 +159,7 @@ namespace UnitedUI
         }
         #endregion
 
-        #region Jig identity
+        #region Jig identity and setting dialogs
         private void btnFwVer_Click(object sender, EventArgs e)
         {
             Send(Packet.Kinds.HwReadJigFwVer);
