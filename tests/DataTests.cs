@@ -1,21 +1,30 @@
 using Class.Data;
+using System.Windows.Forms;
 using UnitedUI;
 using Xunit;
 
 public class DataTests
 {
+    static void Login(Define.LoginIds id)
+    {
+        using (FormLogin frm = new FormLogin())
+        {
+            frm.Show();
+            ((ComboBox)frm.Controls["cbLogin"]).SelectedItem = id;
+            ((Button)frm.Controls["btnOK"]).PerformClick();
+        }
+    }
+
     [Fact]
     public void LoginAppliesRegisterRules()
     {
         // Define.RegControl is built at the first use of Define, before any login; FormLogin's
         // OK then sets the login and rebuilds the table.
         Assert.Equal(new bool[8], Jig.Register("29").BitEnabled);
-        Define.LoginId = Define.LoginIds.Admin;
-        Define.RegControl.RegistRegisters();
+        Login(Define.LoginIds.Admin);
         Assert.All(Jig.Register("29").BitEnabled, Assert.True);
 
-        Define.LoginId = Define.LoginIds.Work;
-        Define.RegControl.RegistRegisters();
+        Login(Define.LoginIds.Work);
         Assert.Equal(31, Define.RegControl.TotalRegCnt);
         Assert.Equal(new bool[8], Jig.Register("29").BitEnabled);
         Assert.Equal(new[] { false, false, false, false, true, true, true, true }, Jig.Register("03").BitEnabled);

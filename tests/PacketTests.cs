@@ -84,6 +84,15 @@ public class PacketTests
     }
 
     [Fact]
+    public void CopyKeepsParsedFields()
+    {
+        Assert.Equal(new[] { "1F", "01", "29" }, new Packet(new Packet("$RWF1F0129#")).VerifyResult);
+        Packet percent = new Packet(new Packet(Jig.Percent("040000", 900, 1000)));
+        Assert.Equal("0384", percent.SenCnt);
+        Assert.Equal("03E8", percent.RefCnt);
+    }
+
+    [Fact]
     public void JigFirmwareVersion()
     {
         Packet pk = new Packet("$HFV1.0020261201TSM20#");
