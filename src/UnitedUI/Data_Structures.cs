@@ -155,20 +155,20 @@ namespace UnitedUI
         /// One details log per slot, so this size has to match the 21 slots created in the
         /// constructor.
         /// </summary>
-        MonitoringLog[] m_detailsLog = new MonitoringLog[21];
+        MonitoringLog[] m_detailsLog = new MonitoringLog[Define.MAX_CH_CNT];
         MonitoringLog m_touchLog = new MonitoringLog();
 
         public MonitorData()
         {
             m_touchLog.Path = Application.StartupPath + @"\log\touch\";
             m_touchLog.PrefixFileName = "TOUCH_OUTPUT";
-            for(int i=0; i<21; i++)
+            for(int i=0; i<Define.MAX_CH_CNT; i++)
             {
                 m_listChData.Add(new ChannelData());
                 m_detailsLog[i] = new MonitoringLog();
                 m_detailsLog[i].HeaderText += @" PERCENT(%) SEN_CNT REF_CNT";
                 m_detailsLog[i].Path = Application.StartupPath + @"\log\details\";
-                if(i == 20)
+                if(i == Define.CH_DM1_IDX)
                 {
                     m_detailsLog[i].PrefixFileName = "DETAILS_CH_DM";
                 }
@@ -177,27 +177,27 @@ namespace UnitedUI
                     // Only the 20 touch channels get a column in the touch log header, and the DM
                     // slot is left out, which matches SetTouch writing 20 values.
                     m_touchLog.HeaderText += string.Format(" CH_{0}", (i + 1));
-                    m_detailsLog[i].PrefixFileName = string.Format("DETAILS_CH_{0}", (i + 1).ToString());
+                    m_detailsLog[i].PrefixFileName = string.Format("DETAILS_CH_{0}", (i + 1));
                 }
             }
         }
         public void Clear()
         {
-            for(int ch=0; ch<21; ch++)
+            for(int ch=0; ch<Define.MAX_CH_CNT; ch++)
             {
                 m_listChData[ch].Clear();
             }
         }
         public void ClearTouch()
         {
-            for (int ch = 0; ch < 21; ch++)
+            for (int ch = 0; ch < Define.MAX_CH_CNT; ch++)
             {
                 m_listChData[ch].ClearTouch();
             }
         }
         public void ClearPercent()
         {
-            for (int ch = 0; ch < 21; ch++)
+            for (int ch = 0; ch < Define.MAX_CH_CNT; ch++)
             {
                 m_listChData[ch].ClearPercent();
             }
@@ -205,11 +205,11 @@ namespace UnitedUI
 
         public void SetPercent(Packet rp)
         {
-            if(!MonitorData.C_DIC_CHANNEL_IDX.ContainsKey(rp.Channel))
+            if(!C_DIC_CHANNEL_IDX.ContainsKey(rp.Channel))
             {
                 return;
             }
-            int idx = MonitorData.C_DIC_CHANNEL_IDX[rp.Channel];
+            int idx = C_DIC_CHANNEL_IDX[rp.Channel];
             m_listChData[idx].SetPercent(rp.SenCnt, rp.RefCnt);
 
             // Logs the latest completed averages, so between averaging rounds the same values
