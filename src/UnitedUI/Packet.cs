@@ -212,7 +212,7 @@ namespace UnitedUI
                     case Kinds.JigReadEeprom:
                         // The first two characters are a hex count. "FF" parses to 255, so it is
                         // matched as text here to turn it into the failure marker.
-                        m_iRCnt = System.Convert.ToInt16((m_sData.Substring(0, 2)), 16);
+                        m_iRCnt = System.Convert.ToInt16(m_sData.Substring(0, 2), 16);
                         if (m_sData.Substring(0, 2) == "FF" || m_iRCnt == 0)
                         {
                             // -1 with "F" means failure. For a positive count, the rest of the
@@ -345,7 +345,7 @@ namespace UnitedUI
         public static string GetSendPacketString( params object[] args )
         {
             string sRetPacket = "";
-            string sReqPacket = System.Linq.Enumerable.ElementAt( m_dicPacket, (int)args[0] ).Key;
+            string sReqPacket = m_dicPacket.ElementAt( (int)args[0] ).Key;
             switch ((Kinds)args[0])
             {
                 case Kinds.RegWriteChipId:
@@ -367,7 +367,7 @@ namespace UnitedUI
                 case Kinds.RegMonTouch:
                     // true starts monitoring and false stops it. RegMonTouch with true gives
                     // "@RTE#".
-                    sRetPacket = ((bool)args[1] == true) ? "E" : "D";
+                    sRetPacket = (bool)args[1] ? "E" : "D";
                     break;
 
                 case Kinds.RegReadBaseInfo:
