@@ -93,16 +93,13 @@ namespace UnitedUI
         /// </summary>
         private void Average()
         {
-            double sen = m_dSumSen / Define.AvgCnt;
-            double re = m_dSumRef / Define.AvgCnt;
-
-            m_dAvgSen = sen;
-            m_dAvgRef = re;
+            m_dAvgSen = m_dSumSen / Define.AvgCnt;
+            m_dAvgRef = m_dSumRef / Define.AvgCnt;
 
             // A zero reference average would divide by zero, so the percent reads 0 instead.
             if (m_dAvgRef != 0)
             {
-                m_dPercent = (((re - sen) / re) * 100);
+                m_dPercent = (m_dAvgRef - m_dAvgSen) / m_dAvgRef * 100;
             }
             else
             {
