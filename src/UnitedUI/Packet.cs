@@ -72,7 +72,7 @@ namespace UnitedUI
 
         #endregion
 
-        #region someMethod
+        #region Methods
         public Packet()
         {
             m_bPKData = false;
